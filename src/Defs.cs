@@ -23,6 +23,37 @@ namespace ScoreContactReport
         public static readonly Regex REG_JIYU_CHECK = new Regex(@"^[Ａ-Ｚ]：.*");
         public static readonly Regex REG_SURYO = new Regex(@"^([０-９]+)([^０-９]+)$");
         public static readonly Regex REG_ZOGN_FILE_NAME = new Regex(@"^(RI|RD)+zogn([12])+([0-9]{2})(1)([0-9]{7})((?:[1-5]+)(?:[0-9]{2})(?:0[1-9]|1[0-2])+)+\.csv$", RegexOptions.IgnoreCase);
+        // 二次査定ファイル名(例: 二次査定_医科_社保_202611.csv)。診療年月(yyyyMM または gyymm)のみを取り込む
+        public static readonly Regex REG_ZOGN_FILE_NAME_NIJI = new Regex(@"^二次査定_(?:医科|DPC)_(?:社保|国保)_([0-9]{6}|[0-9]{5})\.csv$", RegexOptions.IgnoreCase);
+        public const string CRLF = "\r\n";
+        public static readonly System.Drawing.Pen COLUMN_HEADER_BORDER_PEN = System.Drawing.SystemPens.ControlDark;
+        #endregion
+
+        #region 突合CSVの列位置
+        public const int SEQ_CSV_TENKEN_KIND = 0;
+        public const int SEQ_CSV_YM = 1;
+        public const int SEQ_CSV_SUB_YM = 2;
+        public const int SEQ_CSV_CODE = 3;
+        public const int SEQ_CSV_SUB_CODE = 4;
+        public const int SEQ_CSV_NAME = 5;
+        public const int SEQ_CSV_TEN_FROM = 6;
+        public const int SEQ_CSV_TEN_TO = 7;
+        public const int SEQ_CSV_DIF_TEN = 8;
+        public const int SEQ_CSV_DIF_MONEY = 9;
+        public const int SEQ_CSV_REN_DATE = 10;
+        public const int SEQ_CSV_REN_YM = 11;
+        public const int SEQ_CSV_REN_YM1 = 12;
+        public const int SEQ_CSV_REN_TEN1 = 13;
+        public const int SEQ_CSV_REN_MONEY1 = 14;
+        public const int SEQ_CSV_REN_YM2 = 15;
+        public const int SEQ_CSV_REN_TEN2 = 16;
+        public const int SEQ_CSV_REN_MONEY2 = 17;
+        public const int SEQ_CSV_REN_YM3 = 18;
+        public const int SEQ_CSV_REN_TEN3 = 19;
+        public const int SEQ_CSV_REN_MONEY3 = 20;
+        public const int SEQ_CSV_KAIZEN_NAIYO = 21;
+        public const int SEQ_CSV_HOSEI_NAIYO = 22;
+        public const int SEQ_CSV_TENKEN_COMMENT = 27;
         #endregion
 
         #region 種別

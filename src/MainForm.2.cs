@@ -1,4 +1,3 @@
-using zalnemex;
 using ScottPlot;
 using System;
 using System.Collections.Generic;
@@ -452,11 +451,11 @@ ORDER BY
 
 			#region WHEREの共通部分
 			if (_bolIncludeSinryoDate) {
-				args.Add($"$target_sinryo_date1", ((MainForm.ConditionsItem)cmbSinryoDateFrom.SelectedItem).Condition);
-				args.Add($"$target_sinryo_date2", ((MainForm.ConditionsItem)cmbSinryoDateTo.SelectedItem).Condition);
+				args.Add($"$target_sinryo_date1", ((ConditionsItem)cmbSinryoDateFrom.SelectedItem).Condition);
+				args.Add($"$target_sinryo_date2", ((ConditionsItem)cmbSinryoDateTo.SelectedItem).Condition);
 			}
 			if (this.cmbSinryokaCode.Text != "全診療科") {
-				args.Add($"$sinryoka_code", ((MainForm.ConditionsItem)cmbSinryokaCode.SelectedItem).Condition);
+				args.Add($"$sinryoka_code", ((ConditionsItem)cmbSinryokaCode.SelectedItem).Condition);
 			}
 			#endregion WHEREの共通部分
 			#region 集計条件に応じたWHERE句

@@ -55,7 +55,7 @@ namespace ScoreContactReport
             pltGraph.Visible = true;
             lblBlankGraph.Visible = false;
 
-            pltGraph.Plot.XTicks(_dt.AsEnumerable().Select(row => (string)row[0]).ToArray());
+            pltGraph.Plot.XTicks(_dt.AsEnumerable().Select(row => Util.GetSinryoKubunString(row[0].ToString())).ToArray());
             double[] adbl査定D = new double[_dt.Rows.Count];
             double[] adbl査定C = new double[_dt.Rows.Count];
             double[] adbl査定B = new double[_dt.Rows.Count];
@@ -592,7 +592,7 @@ FROM (
 
       if (m_subForm == null)
       {
-        m_subForm = new SubForm($"{_strNaiyo} の診療科別内訳", SinryokaUtiwake, SubFormGraphType.RankingUtiwake, strSql, dicParams, Util.GetTargetSinryoDate(false), rboKensu.Checked, null);
+        m_subForm = new SubForm($"{_strNaiyo} の診療科別内訳", SinryokaUtiwake, SubFormGraphType.診療科内訳, strSql, dicParams, Util.GetTargetSinryoDate(false), rboKensu.Checked, null);
         m_subForm.MouseEnter += cancelTooltip;
         m_subForm.FormClosed += (ss, ee) =>
         {
@@ -605,7 +605,7 @@ FROM (
       }
       else
       {
-        m_subForm.LoadDbData($"{_strNaiyo} の診療科別内訳", SinryokaUtiwake, SubFormGraphType.RankingUtiwake, strSql, dicParams, Util.GetTargetSinryoDate(false), rboKensu.Checked);
+        m_subForm.LoadDbData($"{_strNaiyo} の診療科別内訳", SinryokaUtiwake, SubFormGraphType.診療科内訳, strSql, dicParams, Util.GetTargetSinryoDate(false), rboKensu.Checked);
         m_subForm.BringToFront();
       }
     }

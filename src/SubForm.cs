@@ -67,9 +67,9 @@ namespace ScoreContactReport
 
             // The RankingUtiwake pie is never reloaded or exported, and btnDownloadCsv_Click has
             // no branch for it, so these three buttons are hidden for that type.
-            btnReload.Visible = (_type != SubFormGraphType.RankingUtiwake);
-            btnDownloadCsv.Visible = (_type != SubFormGraphType.RankingUtiwake);
-            btnSaveImage.Visible = (_type != SubFormGraphType.RankingUtiwake);
+            btnReload.Visible = (_type != SubFormGraphType.診療科内訳);
+            btnDownloadCsv.Visible = (_type != SubFormGraphType.診療科内訳);
+            btnSaveImage.Visible = (_type != SubFormGraphType.診療科内訳);
 
             // 査定可否に対応した色を取得するデリゲートを指定
             getColor = _getSateiColor;
@@ -283,11 +283,11 @@ namespace ScoreContactReport
                         // Only these three types write rows. For any other type the file is
                         // created containing just the byte-order mark, and success is still
                         // reported.
-                        if (m_type == SubFormGraphType.TrendTop10) {
+                        if (m_type == SubFormGraphType.上位10件トレンド) {
                             OutputCsv_TrendTop10(sw);
-                        } else if (m_type == SubFormGraphType.KoibetuTrend) {
+                        } else if (m_type == SubFormGraphType.行為別トレンドグラフ) {
                             OutputCsv_KoibetuTrend(sw);
-                        } else if (m_type == SubFormGraphType.SinryokabetuKoiTrend) {
+                        } else if (m_type == SubFormGraphType.診療科別行為トレンドグラフ) {
                             OutputCsv_SinryokabetuKoiTrend(sw);
                         }
                     }
@@ -325,12 +325,12 @@ namespace ScoreContactReport
             // per hover in pltGraph_MouseMove instead, so nothing happens for them here. Any
             // exception is swallowed.
             try {
-                if (m_type == SubFormGraphType.KoibetuTrend) {
+                if (m_type == SubFormGraphType.行為別トレンドグラフ) {
                     // pltGraph.Tag holds the "$naiyo" value stored by DrawGraph, so the label can
                     // be restored without the parameter dictionary.
                     m_lstSignalPlots[0].Label = chkShowHanrei.Checked ? (string)pltGraph.Tag : null;
                     pltGraph.Refresh(false, false);
-                } else if (m_type == SubFormGraphType.ZennenDogetuHikaku || m_type == SubFormGraphType.ZenzennenDogetuHikaku) {
+                } else if (m_type == SubFormGraphType.前年同月比較 || m_type == SubFormGraphType.前々年同月比較) {
                     // The four fixed labels match the series order built in DrawGraph: column 1 is
                     // A, column 4 is D.
                     if (chkShowHanrei.Checked) {
@@ -358,7 +358,7 @@ namespace ScoreContactReport
             // A click uses the line and point found by the last MouseMove. Both indices are -1
             // after MouseLeave or after DrawGraph resets m_intPrevPtIdx, so a click before the
             // pointer has moved over the chart loads nothing.
-            if (m_type == SubFormGraphType.ZennenDogetuHikaku || m_type == SubFormGraphType.ZenzennenDogetuHikaku) {
+            if (m_type == SubFormGraphType.前年同月比較 || m_type == SubFormGraphType.前々年同月比較) {
                 if (m_intPrevLineIdx != -1 && m_intPrevPtIdx != -1) {
                     LoadUtiwakeDbData(m_intPrevLineIdx, m_intPrevPtIdx);
                 }
@@ -372,11 +372,11 @@ namespace ScoreContactReport
         {
             // 常時マウス位置の近くに円グラフのポイントがあるかを確認しポイントの情報をツールチップで表示する
             // ※ Control.MouseEnterだと、グラフ領域から円グラフ領域に移動した時点でイベント処理が走らない
-            ShowPiGraphTooltip(pltGraph, e.Location, (m_type == SubFormGraphType.RankingUtiwake));
+            ShowPiGraphTooltip(pltGraph, e.Location, (m_type == SubFormGraphType.診療科内訳));
 
             // Runs for every line-chart type. The pie tooltip call above handles RankingUtiwake.
             try {
-                if (m_type == SubFormGraphType.TrendTop10 || m_type == SubFormGraphType.KoibetuTrend || m_type == SubFormGraphType.SinryokabetuKoiTrend || m_type == SubFormGraphType.ZennenDogetuHikaku || m_type == SubFormGraphType.ZenzennenDogetuHikaku) {
+                if (m_type == SubFormGraphType.上位10件トレンド || m_type == SubFormGraphType.行為別トレンドグラフ || m_type == SubFormGraphType.診療科別行為トレンドグラフ || m_type == SubFormGraphType.前年同月比較 || m_type == SubFormGraphType.前々年同月比較) {
                     // マーカー座標を算出し、アンカーを追加する
                     if (m_marker != null) {
                         // Mouse position in axis units, not pixels.
@@ -398,7 +398,7 @@ namespace ScoreContactReport
                         // across all series wins. The marker is not in m_lstSignalPlots, so it
                         // never competes with the data points.
                         for (int j = 0; j < m_lstSignalPlots.Count; j++) {
-                            if (m_type == SubFormGraphType.TrendTop10 || m_type == SubFormGraphType.SinryokabetuKoiTrend) {
+                            if (m_type == SubFormGraphType.上位10件トレンド || m_type == SubFormGraphType.診療科別行為トレンドグラフ) {
                                 // For the two multi-line trend types all labels are cleared first,
                                 // so at most one legend entry, for the series under the pointer,
                                 // appears afterwards.
@@ -420,7 +420,7 @@ namespace ScoreContactReport
                             }
                         }
 
-                        if (m_type == SubFormGraphType.TrendTop10 || m_type == SubFormGraphType.SinryokabetuKoiTrend) {
+                        if (m_type == SubFormGraphType.上位10件トレンド || m_type == SubFormGraphType.診療科別行為トレンドグラフ) {
                             // The range check guards against a line index left over from a
                             // previous chart that had more series.
                             if (chkShowHanrei.Checked && 0 <= m_intPrevLineIdx && m_intPrevLineIdx < m_lstSignalPlots.Count) {
@@ -467,10 +467,10 @@ namespace ScoreContactReport
             // The tooltip is cancelled for every type, including the pie view.
             CancelTooltip();
             try {
-                if (m_type == SubFormGraphType.TrendTop10 || m_type == SubFormGraphType.KoibetuTrend || m_type == SubFormGraphType.SinryokabetuKoiTrend || m_type == SubFormGraphType.ZennenDogetuHikaku || m_type == SubFormGraphType.ZenzennenDogetuHikaku) {
+                if (m_type == SubFormGraphType.上位10件トレンド || m_type == SubFormGraphType.行為別トレンドグラフ || m_type == SubFormGraphType.診療科別行為トレンドグラフ || m_type == SubFormGraphType.前年同月比較 || m_type == SubFormGraphType.前々年同月比較) {
                     // Only the hover-labelled trend types lose their labels. KoibetuTrend and the
                     // comparison types keep the labels that the legend checkbox controls.
-                    if (m_type != SubFormGraphType.KoibetuTrend && m_type != SubFormGraphType.ZennenDogetuHikaku && m_type != SubFormGraphType.ZenzennenDogetuHikaku) {
+                    if (m_type != SubFormGraphType.行為別トレンドグラフ && m_type != SubFormGraphType.前年同月比較 && m_type != SubFormGraphType.前々年同月比較) {
                         for (int i = 0; i < m_lstSignalPlots.Count; i++) {
                             m_lstSignalPlots[i].Label = null;
                         }
@@ -496,7 +496,7 @@ namespace ScoreContactReport
         {
             // 常時マウス位置の近くに円グラフのポイントがあるかを確認しポイントの情報をツールチップで表示する
             // ※ Control.MouseEnterだと、グラフ領域から円グラフ領域に移動した時点でイベント処理が走らない
-            ShowPiGraphTooltip(pltSubGraph, e.Location, (m_type == SubFormGraphType.ZennenDogetuHikaku || m_type == SubFormGraphType.ZenzennenDogetuHikaku));
+            ShowPiGraphTooltip(pltSubGraph, e.Location, (m_type == SubFormGraphType.前年同月比較 || m_type == SubFormGraphType.前々年同月比較));
         }
 
         /// <summary>
@@ -539,8 +539,8 @@ namespace ScoreContactReport
                 // after the query succeeds. The window is therefore widened or narrowed only on a
                 // transition into or out of the comparison layout. For example, Width 800 becomes
                 // 800 + (1350 - 800) = 1350.
-                if (m_type != SubFormGraphType.ZennenDogetuHikaku && m_type != SubFormGraphType.ZenzennenDogetuHikaku
-                    && (_type == SubFormGraphType.ZennenDogetuHikaku || _type == SubFormGraphType.ZenzennenDogetuHikaku)) {
+                if (m_type != SubFormGraphType.前年同月比較 && m_type != SubFormGraphType.前々年同月比較
+                    && (_type == SubFormGraphType.前年同月比較 || _type == SubFormGraphType.前々年同月比較)) {
                     // 表示するグラフ幅を広げる
                     MinimumSize = new Size(1350, MinimumSize.Height);
                     if (Width < 1350) {
@@ -550,8 +550,8 @@ namespace ScoreContactReport
                     // side by side.
                     pltGraph.Width = pltSubGraph.Left - (pltGraph.Left + 10);
                     btnReload.Left = pltGraph.Left;
-                } else if ((m_type == SubFormGraphType.ZennenDogetuHikaku || m_type == SubFormGraphType.ZenzennenDogetuHikaku)
-                  && _type != SubFormGraphType.ZennenDogetuHikaku && _type != SubFormGraphType.ZenzennenDogetuHikaku) {
+                } else if ((m_type == SubFormGraphType.前年同月比較 || m_type == SubFormGraphType.前々年同月比較)
+                  && _type != SubFormGraphType.前年同月比較 && _type != SubFormGraphType.前々年同月比較) {
                     // Returning to a single-plot layout restores the 800 minimum and lets pltGraph
                     // span the client width less 10 px on each side. The width itself is not
                     // shrunk back.
@@ -567,10 +567,10 @@ namespace ScoreContactReport
 
                 lblTitle.Text = _strGraphTitle;
 
-                chkShowHanrei.Visible = (_type != SubFormGraphType.RankingUtiwake);
+                chkShowHanrei.Visible = (_type != SubFormGraphType.診療科内訳);
                 // The breakdown pie exists only for the two comparison types; for every other type
                 // it is hidden.
-                pltSubGraph.Visible = (_type == SubFormGraphType.ZennenDogetuHikaku || _type == SubFormGraphType.ZenzennenDogetuHikaku);
+                pltSubGraph.Visible = (_type == SubFormGraphType.前年同月比較 || _type == SubFormGraphType.前々年同月比較);
                 lblBlankSubGraph.Visible = false;
                 
                 lblSubGraphDescription.Visible = false;
@@ -579,7 +579,7 @@ namespace ScoreContactReport
                 lblSubGraphDescription.Left = pltSubGraph.Left + 2;
                 lblSubGraphDescription.Top = pltSubGraph.Top + 2;
 
-                if (_type == SubFormGraphType.RankingUtiwake) {
+                if (_type == SubFormGraphType.診療科内訳) {
                     rboJiyuA.Visible = false;
                     rboJiyuB.Visible = false;
                     rboJiyuC.Visible = false;
@@ -675,7 +675,7 @@ namespace ScoreContactReport
         {
             // The breakdown exists only for the comparison layouts; for any other type the caption
             // is simply hidden.
-            if (m_type == SubFormGraphType.ZennenDogetuHikaku || m_type == SubFormGraphType.ZenzennenDogetuHikaku) {
+            if (m_type == SubFormGraphType.前年同月比較 || m_type == SubFormGraphType.前々年同月比較) {
                 if (_intLineIdx != -1 && _intPtIdx != -1) {
                     // The clicked indices are kept in separate fields, so later hover movement,
                     // which overwrites the previous-point fields, does not change which breakdown
@@ -810,7 +810,7 @@ LIMIT 50
                 pltGraph.Plot.Layout(top: 30);
 
                 // グラフ筆
-                if (_type == SubFormGraphType.RankingUtiwake) {
+                if (_type == SubFormGraphType.診療科内訳) {
                     lblTitle.Visible = true;
                     chkShowHanrei.Visible = false;
                     rboJiyuA.Enabled = true;
@@ -886,7 +886,7 @@ LIMIT 50
                     pltGraph.Plot.XAxis.TickLabelStyle(fontSize: Util.Pt2Px(18), fontName: "メイリオ");
                     pltGraph.Plot.YAxis.TickLabelStyle(fontSize: Util.Pt2Px(18), fontName: "メイリオ");
 
-                } else if (_type == SubFormGraphType.TrendTop10) {
+                } else if (_type == SubFormGraphType.上位10件トレンド) {
                     rboJiyuA.Visible = true;
                     rboJiyuB.Visible = true;
                     rboJiyuC.Visible = true;
@@ -963,7 +963,7 @@ LIMIT 50
                     pltGraph.Plot.XAxis.TickLabelStyle(fontSize: Util.Pt2Px(14), fontName: "メイリオ", rotation: 60);
                     pltGraph.Plot.YAxis.TickLabelStyle(fontSize: Util.Pt2Px(14), fontName: "メイリオ");
 
-                } else if (_type == SubFormGraphType.KoibetuTrend) {
+                } else if (_type == SubFormGraphType.行為別トレンドグラフ) {
                     rboJiyuA.Visible = true;
                     rboJiyuB.Visible = true;
                     rboJiyuC.Visible = true;
@@ -1031,7 +1031,7 @@ LIMIT 50
                     pltGraph.Plot.XAxis.TickLabelStyle(fontSize: Util.Pt2Px(14), fontName: "メイリオ", rotation: 60);
                     pltGraph.Plot.YAxis.TickLabelStyle(fontSize: Util.Pt2Px(14), fontName: "メイリオ");
 
-                } else if (_type == SubFormGraphType.SinryokabetuKoiTrend) {
+                } else if (_type == SubFormGraphType.診療科別行為トレンドグラフ) {
                     rboJiyuA.Visible = true;
                     rboJiyuB.Visible = true;
                     rboJiyuC.Visible = true;
@@ -1104,7 +1104,7 @@ LIMIT 50
                     pltGraph.Plot.XAxis.TickLabelStyle(fontSize: Util.Pt2Px(14), fontName: "メイリオ", rotation: 60);
                     pltGraph.Plot.YAxis.TickLabelStyle(fontSize: Util.Pt2Px(14), fontName: "メイリオ");
 
-                } else if (_type == SubFormGraphType.ZennenDogetuHikaku || _type == SubFormGraphType.ZenzennenDogetuHikaku) {
+                } else if (_type == SubFormGraphType.前年同月比較 || _type == SubFormGraphType.前々年同月比較) {
                     rboJiyuA.Visible = false;
                     rboJiyuB.Visible = false;
                     rboJiyuC.Visible = false;
@@ -1451,7 +1451,7 @@ LIMIT 50
         {
             // The capture area starts at the main plot. For the comparison layouts it widens to
             // pltSubGraph's right edge and uses pltSubGraph's height.
-            if (m_type != SubFormGraphType.ZennenDogetuHikaku && m_type != SubFormGraphType.ZenzennenDogetuHikaku) {
+            if (m_type != SubFormGraphType.前年同月比較 && m_type != SubFormGraphType.前々年同月比較) {
                 return new Rectangle(pltGraph.Left + 8, pltGraph.Top + 31, pltGraph.Width, pltGraph.Height);
             } else {
                 return new Rectangle(pltGraph.Left + 8, pltGraph.Top + 31, pltSubGraph.Right - 9, pltSubGraph.Height);

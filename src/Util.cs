@@ -278,6 +278,14 @@ ORDER BY
         }
 
         /// <summary>
+        /// 書式どおりの日付文字列(例: yyyyMM)を DateTime に変換する。書式が違えば FormatException
+        /// </summary>
+        public static DateTime ParseDateTime(string _strSrc, string _strFormat)
+        {
+            return DateTime.ParseExact(_strSrc, _strFormat, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// Both wrappers go through Gyymm2DateTime, so they throw on the same inputs.
         /// </summary>
         public static string Gyymm2yyyymmWithSlash(string _strSrc) => Gyymm2DateTimeString(_strSrc, "yyyy/MM");
@@ -396,6 +404,53 @@ ORDER BY
             return
                 !string.IsNullOrEmpty(hosei_naiyo)
                 && Defs.REG_JIYU_CHECK.IsMatch(hosei_naiyo);
+        }
+
+        /// <summary>
+        /// 二次査定ファイルを取り込めるか、取込状況グリッド(ImportNijiFileForm の dgvData)と照らしてチェックする
+        /// </summary>
+        /// <returns>取り込めない理由のメッセージ。取り込める場合はnull</returns>
+        public static string GetDDFileErrorInfo_Niji(ExecuteImportInfo _inf, DataGridView _dgvData)
+        {
+            // 種別は大文字小文字を区別して名前から取るので、FileType も見る
+            if (!Defs.REG_ZOGN_FILE_NAME_NIJI.IsMatch(_inf.FileName) || _inf.FileType == 0)
+            {
+                return "ファイル名が二次査定ファイルの形式ではありません。" + Defs.CRLF + "ファイル名は「二次査定_医科またはDPC_社保または国保_診療年月(yyyyMM).csv」としてください。";
+            }
+
+            DataGridViewCell cell;
+            try
+            {
+                cell = ImportLogic.GetStatusCell(_inf, _dgvData);
+            }
+            catch
+            {
+                // 年月として読めない(13月など)
+                return "ファイル名の診療年月が正しくありません。";
+            }
+
+            if (cell == null)
+            {
+                return "診療年月が取り込める期間(先月から36か月前まで)ではありません。";
+            }
+            if (cell.Tag != null)
+            {
+                return "同じ診療年月・種別のデータが取り込み済みです。" + Defs.CRLF + "取り込み直す場合は、取り込み済みデータを削除してから取り込んでください。";
+            }
+
+            try
+            {
+                using (var parser = ImportLogic.CreateParser(_inf.FilePath))
+                {
+                    if (string.Join(",", parser.ReadFields() ?? new string[0]) == ImportLogic.STR_NIJI_TEMPLATE_HEADER)
+                    {
+                        return null;
+                    }
+                }
+            }
+            catch { }
+
+            return "二次査定入力用テンプレートの形式(Shift_JISのCSV、1行目がテンプレートのヘッダー)で読めないファイルです。";
         }
         public static bool IsHobetuAndTensuRow(string[] _row)
         {
@@ -653,6 +708,40 @@ ORDER BY
         }
 
 
+
+        /// <summary>
+        /// 主画面の診療科リストでの表記を、設定の診療科マスタ(Before→After)で変換する。
+        /// SubForm の円グラフと同じく変換は連鎖する
+        /// </summary>
+        public static string GetAfterSinryokaName(string _strSinryokaName, List<ConditionsItem> _lstSinryokaItems)
+        {
+            string strName = string.IsNullOrEmpty(_strSinryokaName) ? Defs.STR_SINRYOKA_UNSETTING : _strSinryokaName;
+            ConditionsItem listed = _lstSinryokaItems.FirstOrDefault(item => item.Disp == strName);
+            if (listed != null)
+            {
+                strName = listed.ToString();
+            }
+            foreach (SinryokaMasterItem item in SettingsManager.Load().SinryokaMaster)
+            {
+                if (strName == item.Before)
+                {
+                    strName = item.After;
+                }
+            }
+            return strName;
+        }
+
+        /// <summary>
+        /// 1行の査定項目名。査定(事由か増減点)のある行は請求内容、請求内容のない行は補正・査定後内容
+        /// </summary>
+        public static string GetSateiKoumokumei(string _strJiyu, int _intZogenTensu, string _strNaiyo, string _strHoseiNaiyo)
+        {
+            if (string.IsNullOrEmpty(_strJiyu) && _intZogenTensu == 0)
+            {
+                return "";
+            }
+            return !string.IsNullOrEmpty(_strNaiyo) ? _strNaiyo : _strHoseiNaiyo;
+        }
 
         public static string GetTenkenString(int _src)
         {

@@ -111,9 +111,9 @@ namespace ScoreContactReport
             this.m_bolIsIchiji = _bolIsIchiji;
 
             // Only the file name, without its directory, is matched, using
-            // Defs.REG_ZOGN_FILE_NAME_ICHIJI or Defs.REG_ZOGN_FILE_NAME_NIJI according to the
+            // Defs.REG_ZOGN_FILE_NAME or Defs.REG_ZOGN_FILE_NAME_NIJI according to the
             // flag. Every property below reads this single Match.
-            this.m_match = this.m_bolIsIchiji ? Defs.REG_ZOGN_FILE_NAME_ICHIJI.Match(this.FileName) : Defs.REG_ZOGN_FILE_NAME_NIJI.Match(this.FileName);
+            this.m_match = this.m_bolIsIchiji ? Defs.REG_ZOGN_FILE_NAME.Match(this.FileName) : Defs.REG_ZOGN_FILE_NAME_NIJI.Match(this.FileName);
         }
 
         /// <summary>
