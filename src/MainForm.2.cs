@@ -462,11 +462,11 @@ ORDER BY
 			if (!this.rboSateiJiyuIchiran.Checked) {
 				if (!this.rboHokenAll.Checked) {
 					if (this.rboHokenSyaho.Checked) {
-						args.Add($"$hoken1", 1);
-						args.Add($"$hoken2", 2);
+						args.Add($"$hoken1", -1);
+						args.Add($"$hoken2", -2);
 					} else if (this.rboHokenKokuho.Checked) {
-						args.Add($"$hoken1", 3);
-						args.Add($"$hoken2", 4);
+						args.Add($"$hoken1", -3);
+						args.Add($"$hoken2", -4);
 					}
 				}
 				if (!this.rboNyugaiAll.Checked) {

@@ -452,6 +452,7 @@ ORDER BY
 
             return "二次査定入力用テンプレートの形式(Shift_JISのCSV、1行目がテンプレートのヘッダー)で読めないファイルです。";
         }
+
         public static bool IsHobetuAndTensuRow(string[] _row)
         {
             // The reverse of IsJiyuSyosaiRow: here the improvement and correction columns must
@@ -597,7 +598,7 @@ ORDER BY
 
         public static string GetSanteiString(int _src)
         {
-            switch (_src)
+            switch (Math.Abs(_src)) // 二次査定の種別は同じ番号の負の値
             {
                 case 1:
                 case 3: return "医科";
@@ -609,7 +610,7 @@ ORDER BY
 
         public static string GetHokenString(int _src)
         {
-            switch (_src)
+            switch (Math.Abs(_src))
             {
                 case 1:
                 case 2: return "社保";
