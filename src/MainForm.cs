@@ -514,15 +514,15 @@ FROM
                     case "clmSinryoKubun":
                         e.Value = Util.GetSinryoKubunString(dr[this.rboSateiJiyuIchiran.Checked ? "kasyo1" : "sinryo_kubun"].ToString());
                         break;
-                    // 査定事由一覧(二次査定の file_type は種別の負の値)
+                    // 査定事由一覧
                     case "clmSinryoDate":
                         e.Value = dr["sinryo_date"];
                         break;
                     case "clmSantei":
-                        e.Value = Util.GetSanteiString(Math.Abs((int)(long)dr["file_type"]));
+                        e.Value = Util.GetSanteiString((int)(long)dr["file_type"]);
                         break;
                     case "clmHoken":
-                        e.Value = Util.GetHokenString(Math.Abs((int)(long)dr["file_type"]));
+                        e.Value = Util.GetHokenString((int)(long)dr["file_type"]);
                         break;
                     case "clmNyugai":
                         e.Value = Util.GetNyugaiString(dr["kubun"].ToString());
@@ -790,7 +790,7 @@ FROM
             // 表示中の診療年月の範囲にある、データのある月
             string strFrom = (string)((ConditionsItem)this.cmbSinryoDateFrom.SelectedItem).Condition;
             string strTo = (string)((ConditionsItem)this.cmbSinryoDateTo.SelectedItem).Condition;
-            List<string> lstSinryoDate = Util.GetTargetSinryoDate(false).FindAll(str => strFrom.CompareTo(str) <= 0 && str.CompareTo(strTo) <= 0);
+            List<string> lstSinryoDate = Util.GetTargetSinryoDate(false).FindAll(str => string.CompareOrdinal(strFrom, str) <= 0 && string.CompareOrdinal(str, strTo) <= 0);
 
             var dicParams = CreateSqlParams();
             dicParams["$jiyu"] = _strJiyu;

@@ -1,7 +1,8 @@
 /*
- * Stand-in for the Windows user32.dll functions the program P/Invokes, for running under Mono on
- * Linux. There is no window manager API here: menus are not changed, redraw messages are ignored,
- * and the screen copy has no source device, so a capture is a blank bitmap of the size asked for.
+ * Stand-in for the Windows user32.dll functions the program P/Invokes, and for gdi32's BitBlt (mapped
+ * here by App.config), for running under Mono on Linux. There is no window manager API here: menus
+ * are not changed, redraw messages are ignored, and the screen copy has no source device, so a
+ * capture is a blank bitmap of the size asked for.
  */
 #include <stdint.h>
 
@@ -16,3 +17,4 @@ void *GetDC(void *hwnd) { return 0; }
 void *GetWindowDC(void *hwnd) { return 0; }
 int ReleaseDC(void *hwnd, void *hdc) { return 1; }
 int GetWindowRect(void *hwnd, RECT *rect) { rect->left = rect->top = rect->right = rect->bottom = 0; return 1; }
+int BitBlt(void *dest, int x, int y, int width, int height, void *src, int xsrc, int ysrc, int rop) { return 1; }
