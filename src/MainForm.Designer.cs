@@ -1052,7 +1052,7 @@ namespace ScoreContactReport
             this.btnZennenDogetuHikaku.Text = "前年同月比較";
             this.btnZennenDogetuHikaku.UseVisualStyleBackColor = true;
             this.btnZennenDogetuHikaku.Visible = false;
-            this.btnZennenDogetuHikaku.Click += new System.EventHandler(this.btnZennenDogetuHikaku_Click);
+            this.btnZennenDogetuHikaku.Click += new System.EventHandler(this.btnDogetuHikaku_Click);
             // 
             // btnZenzennenDogetuHikaku
             // 
@@ -1064,7 +1064,7 @@ namespace ScoreContactReport
             this.btnZenzennenDogetuHikaku.Text = "前々年同月比較";
             this.btnZenzennenDogetuHikaku.UseVisualStyleBackColor = true;
             this.btnZenzennenDogetuHikaku.Visible = false;
-            this.btnZenzennenDogetuHikaku.Click += new System.EventHandler(this.btnZenzennenDogetuHikaku_Click);
+            this.btnZenzennenDogetuHikaku.Click += new System.EventHandler(this.btnDogetuHikaku_Click);
             // 
             // lblTooltip
             // 

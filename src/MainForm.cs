@@ -758,26 +758,13 @@ FROM
         }
 
         /// <summary>
-        /// 「前年同月比較」押下時処理
+        /// 「前年同月比較」「前々年同月比較」押下時処理
         /// </summary>
-        private void btnZennenDogetuHikaku_Click(object sender, EventArgs e) {
+        private void btnDogetuHikaku_Click(object sender, EventArgs e) {
             try {
-                DogetuHikaku(1);
+                DogetuHikaku(sender == this.btnZennenDogetuHikaku ? 1 : 2);
             } catch(Exception ex) {
-                string strMessage = "前年同月比較画面の表示に失敗しました。\r\n" + ex.Message;
-                Log.OutLog(LogType.Error, ZalnemexFunc.SubForm, strMessage, ex);
-                MessageBox.Show(this, strMessage, "zalnemex", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        /// <summary>
-        /// 「前々年同月比較」押下時処理
-        /// </summary>
-        private void btnZenzennenDogetuHikaku_Click(object sender, EventArgs e) {
-            try {
-                DogetuHikaku(2);
-            } catch(Exception ex) {
-                string strMessage = "前々年同月比較画面の表示に失敗しました。\r\n" + ex.Message;
+                string strMessage = $"{((Button)sender).Text}画面の表示に失敗しました。\r\n" + ex.Message;
                 Log.OutLog(LogType.Error, ZalnemexFunc.SubForm, strMessage, ex);
                 MessageBox.Show(this, strMessage, "zalnemex", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
