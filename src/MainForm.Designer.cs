@@ -421,7 +421,7 @@ namespace ScoreContactReport
             this.rboKensu.TabStop = true;
             this.rboKensu.Text = "件数";
             this.rboKensu.UseVisualStyleBackColor = true;
-            this.rboKensu.CheckedChanged += new System.EventHandler(this.rboHyoji_CheckedChanged);
+            this.rboKensu.CheckedChanged += new System.EventHandler(this.rboView_CheckedChanged);
             // 
             // rboTensu
             // 
@@ -432,7 +432,7 @@ namespace ScoreContactReport
             this.rboTensu.TabIndex = 2;
             this.rboTensu.Text = "点数";
             this.rboTensu.UseVisualStyleBackColor = true;
-            this.rboTensu.CheckedChanged += new System.EventHandler(this.rboHyoji_CheckedChanged);
+            this.rboTensu.CheckedChanged += new System.EventHandler(this.rboView_CheckedChanged);
             // 
             // pnlRankingConditions
             // 

@@ -402,29 +402,13 @@ FROM
         }
 
         /// <summary>
-        /// 集計・ランキング・査定事由一覧・推移の切り替え時処理
+        /// 集計・ランキング・査定事由一覧・推移、件数・点数の切り替え時処理
         /// </summary>
         private void rboView_CheckedChanged(object sender, EventArgs e) {
             if(m_bolIsUpdating || !((RadioButton)sender).Checked) {
                 return;
             }
             cancelTooltip(sender, e);
-            try {
-                m_bolIsUpdating = true;
-                ConditionsChanged();
-            } finally {
-                m_bolIsUpdating = false;
-            }
-            LoadDbData();
-        }
-
-        /// <summary>
-        /// 件数・点数の切り替え時処理
-        /// </summary>
-        private void rboHyoji_CheckedChanged(object sender, EventArgs e) {
-            if(m_bolIsUpdating || !((RadioButton)sender).Checked) {
-                return;
-            }
             try {
                 m_bolIsUpdating = true;
                 ConditionsChanged();
