@@ -230,8 +230,8 @@ CREATE TABLE [jiyu_syosai] (
 			{
 				try {
 					Commit();
-					m_con.Close();
 				}finally{
+					m_con.Close();
 					m_transaction = null;
 					m_con = null;
 				}
@@ -395,8 +395,8 @@ CREATE TABLE [jiyu_syosai] (
 			prms.Add("$sinryoka_code", sinryoka_code);
 			prms.Add("$sinryoka_name", sinryoka_name);
 			prms.Add("$kikan_name", kikan_name);
-			prms.Add("$reserved1", null);
-			prms.Add("$reserved2", null);
+			prms.Add("$reserved1", reserved1);
+			prms.Add("$reserved2", reserved2);
 
 			int nRet = ExecuteQuery(@"INSERT INTO zogenten_renrakujo (import_file_id, sinryo_date, iryokikan_code, iryokikan_name, sinryoka_code, sinryoka_name, kikan_name, reserved1, reserved2) 
 				VALUES($import_file_id, $sinryo_date, $iryokikan_code, $iryokikan_name, $sinryoka_code, $sinryoka_name, $kikan_name, $reserved1, $reserved2);", prms);
@@ -434,8 +434,8 @@ CREATE TABLE [jiyu_syosai] (
 			prms.Add("$kanja_id", kanja_id);
 			prms.Add("$kensaku_no", kensaku_no);
 			prms.Add("$seikyu_joho", seikyu_joho);
-			prms.Add("$reserved1", null);
-			prms.Add("$reserved2", null);
+			prms.Add("$reserved1", reserved1);
+			prms.Add("$reserved2", reserved2);
 
 			int nRet = ExecuteQuery(@"INSERT INTO zogenten_meisai (zogenten_renrakujo_id, sinryo_date, recept_no, uketuke_no, sinryoka_code, tokubetu_sinsa_iinkai, meisai_syubetu, hokenja_no, rojin_sichoson_no, kouhi_futanja_no1, kouhi_futanja_no2, kouhi_futanja_no3, kouhi_futanja_no4, kubun, kogaku_iryohi_futan_kubun, syokumu_jiyu, rojin_genmen_kubun, kanja_id, kensaku_no, seikyu_joho, reserved1, reserved2) 
 				VALUES($zogenten_renrakujo_id, $sinryo_date, $recept_no, $uketuke_no, $sinryoka_code, $tokubetu_sinsa_iinkai, $meisai_syubetu, $hokenja_no, $rojin_sichoson_no, $kouhi_futanja_no1, $kouhi_futanja_no2, $kouhi_futanja_no3, $kouhi_futanja_no4, $kubun, $kogaku_iryohi_futan_kubun, $syokumu_jiyu, $rojin_genmen_kubun, $kanja_id, $kensaku_no, $seikyu_joho, $reserved1, $reserved2);", prms);
@@ -455,8 +455,8 @@ CREATE TABLE [jiyu_syosai] (
 			var prms = new Dictionary<string, object>();
 			prms.Add("$zogenten_meisai_id", zogenten_meisai_id);
 			prms.Add("$kasyo1", kasyo1);
-			prms.Add("$reserved1", null);
-			prms.Add("$reserved2", null);
+			prms.Add("$reserved1", reserved1);
+			prms.Add("$reserved2", reserved2);
 
 			int nRet = ExecuteQuery(@"INSERT INTO sinryo_sikibetu (zogenten_meisai_id, kasyo1, reserved1, reserved2) 
 				VALUES($zogenten_meisai_id, $kasyo1, $reserved1, $reserved2);", prms);

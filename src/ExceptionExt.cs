@@ -47,9 +47,8 @@ namespace ScoreContactReport
                 // off by a blank line.
                 strInfo += (strInfo != "" ? "\r\n\r\n[Data]\r\n" : "[Data]\r\n");
                 foreach (System.Collections.DictionaryEntry de in errWk.Data) {
-                    // ToString is called on every key and value, so a null value in Data throws
-                    // here; Log.OutLog's exception overload catches that and writes no record.
-                    strInfo += string.Format("{0}: [{1}]\r\n", de.Key.ToString(), de.Value.ToString());
+                    // A null value is written as empty brackets.
+                    strInfo += string.Format("{0}: [{1}]\r\n", de.Key.ToString(), de.Value);
                 }
                 strInfo += string.Format("\r\n[Information]\r\n{0}: {1}\r\n{2}", errWk.GetType().FullName, errWk.Message, errWk.StackTrace);
                 errWk = errWk.InnerException;

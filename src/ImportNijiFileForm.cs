@@ -777,9 +777,11 @@ ORDER BY
 
                 using (Brush br = new SolidBrush(dgvData.ColumnHeadersDefaultCellStyle.ForeColor))
                 {
-                    Font fontHD = new Font(dgvData.ColumnHeadersDefaultCellStyle.Font.Name, 12f);
-                    e.Graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
-                    e.Graphics.DrawString("削除", fontHD, br, rcellHeader, sf);
+                    using (Font fontHD = new Font(dgvData.ColumnHeadersDefaultCellStyle.Font.Name, 12f))
+                    {
+                        e.Graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
+                        e.Graphics.DrawString("削除", fontHD, br, rcellHeader, sf);
+                    }
                 }
             }
             catch { }
@@ -839,7 +841,7 @@ ORDER BY
                     // Reassigns the whole Text on each entry, so each append costs more as the log
                     // grows.
                     txtImportLog.Text
-                        += string.Format("{0} ", DateTime.Now.ToString("yyyy/MM HH:mm:ss")) + _str.Replace(Defs.CRLF, "") + Defs.CRLF;
+                        += string.Format("{0} ", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")) + _str.Replace(Defs.CRLF, "") + Defs.CRLF;
                     txtImportLog.Select(txtImportLog.Text.Length, 0);
                     txtImportLog.ScrollToCaret();
                 }

@@ -36,12 +36,12 @@ namespace ScoreContactReport
                     using (TextFieldParser parser = new TextFieldParser(fs, Encoding.GetEncoding("SHIFT_JIS"), true)) {
                         parser.Delimiters = new string[] { "," };
                         parser.HasFieldsEnclosedInQuotes = true;
-                        while (true) {
+                        while (!parser.EndOfData) {
                             // Inserting at index 0 reverses the file order, so the latest record
-                            // becomes row 0.
-                            lstLogs.Insert(0, parser.ReadFields());
-                            if (parser.EndOfData) {
-                                break;
+                            // becomes row 0. A malformed line is skipped.
+                            try {
+                                lstLogs.Insert(0, parser.ReadFields());
+                            } catch (MalformedLineException) {
                             }
                         }
                         lvLogs.VirtualListSize = lstLogs.Count;
@@ -59,7 +59,8 @@ namespace ScoreContactReport
                 // Only the first four fields are shown; the detail field has no column.
                 e.Item = new ListViewItem(new string[] { lstLogs[e.ItemIndex][0], lstLogs[e.ItemIndex][1], lstLogs[e.ItemIndex][2], lstLogs[e.ItemIndex][3] });
             } catch {
-
+                // A row with fewer than four fields shows the fields it has.
+                e.Item = new ListViewItem(lstLogs[e.ItemIndex]);
             }
         }
     }

@@ -121,7 +121,7 @@ namespace ScoreContactReport
               pie.ShowLabels = true;
               double dblMax = values.Sum();
               pie.SliceLabels = Enumerable.Range(0, values.Count)
-                                  .Select(i => string.Format("{0}\n{1:###.#}%({2}件)", Util.TrimPieGraphString(labels[i]), values[i] / dblMax * 100, values[i]))
+                                  .Select(i => string.Format("{0}\n{1:###.#}%({2}{3})", Util.TrimPieGraphString(labels[i]), values[i] / dblMax * 100, rboKensu.Checked ? values[i] : -values[i], rboKensu.Checked ? "件" : "点"))
                                   .ToArray()
                                   ;
               pltGraph.Tag = labels;
@@ -575,8 +575,7 @@ FROM (
     AND sns.jiyu != ''
     AND sns.naiyo NOT LIKE '%逓減%'
     AND sns.hosei_naiyo NOT LIKE '%逓減%'
-    AND sns.naiyo = $naiyo
-    --{(conditions.Count == 0 ? "" : " AND " + string.Join(" AND ", conditions))}
+    {(conditions.Count == 0 ? "" : " AND " + string.Join(" AND ", conditions))}
   GROUP BY
     zr.sinryoka_code,
     zr.sinryoka_name,

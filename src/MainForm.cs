@@ -171,6 +171,8 @@ ORDER BY
                 // 診療区分別推移
                 } else if(this.rboTrend.Checked) {
                     this.pnlMainConditions.Visible = true;
+                    this.pnlRankingConditions.Visible = false;
+                    this.pnlAssessmentContentsConditions.Visible = false;
                     this.pnlHyoji.Visible = false;
                     this.pnlTensuGokei.Visible = false;
                     this.pnlSinryoKubun_TrendGraph.Visible = true;

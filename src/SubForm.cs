@@ -229,7 +229,11 @@ namespace ScoreContactReport
                     using (Bitmap bmpForm = Util.CaptureActiveWindow(GetImageRect()))
                     {
                         // 保存先のパスファイル名で、選択した形式のファイルに書き出す
-                        bmpForm.Save(strFile, icis[nImgIdx - 1], eps);
+                        // (すべてのファイルでは拡張子の形式、該当がなければ PNG)
+                        ImageCodecInfo ici = nImgIdx <= icis.Length ? icis[nImgIdx - 1]
+                            : icis.FirstOrDefault(c => c.FilenameExtension.ToLower().Split(';').Contains("*" + Path.GetExtension(strFile).ToLower()))
+                              ?? icis.First(c => c.FormatID == ImageFormat.Png.Guid);
+                        bmpForm.Save(strFile, ici, eps);
                     }
                     
                     Log.OutLog(LogType.Info, ZalnemexFunc.SaveImage, string.Format("表とグラフを画像ファイルに保存しました。\r\nファイル: {0}", strFile), "");

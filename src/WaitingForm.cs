@@ -38,11 +38,13 @@ namespace ScoreContactReport
 		{
 			try
 			{
-				// Centers the dialog over Owner; with no owner, the NullReferenceException is
-				// swallowed and the designer's CenterParent placement stays. When the cancel
-				// button is hidden, the form shrinks by its height.
-				Left = Owner.Left + (Owner.Width - this.Width) / 2;
-				Top = Owner.Top + (Owner.Height - this.Height) / 2;
+				// Centers the dialog over Owner; with no owner the designer's CenterParent
+				// placement stays. When the cancel button is hidden, the form shrinks by its height.
+				if (Owner != null)
+				{
+					Left = Owner.Left + (Owner.Width - this.Width) / 2;
+					Top = Owner.Top + (Owner.Height - this.Height) / 2;
+				}
 				if (!btnCancel.Visible)
 				{
 					this.Height -= btnCancel.Height;

@@ -43,7 +43,7 @@ namespace ScoreContactReport
                 if (strInfo != "") {
                     strInfo += "\r\n";
                 }
-                strInfo += string.Format("{0:}: {1}", de.Key.ToString(), de.Value.ToString());
+                strInfo += string.Format("{0:}: {1}", de.Key.ToString(), de.Value);
             }
             return strInfo;
         }

@@ -144,7 +144,13 @@ namespace ScoreContactReport.Tests
         {
             using (var form = OpenWithSample())
             {
+                // 他の表示の条件パネルは隠れる
+                Check(form, "rboRanking");
                 Check(form, "rboTrend");
+                Assert.False(Field<Panel>(form, "pnlRankingConditions").Visible);
+                Check(form, "rboSateiJiyuIchiran");
+                Check(form, "rboTrend");
+                Assert.False(Field<Panel>(form, "pnlAssessmentContentsConditions").Visible);
                 var lines = Field<List<ScatterPlot>>(form, "m_lstSignalPlots");
                 Assert.Equal(new[] { M13, M1 }, Ticks(Field<FormsPlot>(form, "pltTrendGraph")));
                 Assert.Equal(new double[] { 1, 1 }, lines[0].Ys);
@@ -245,6 +251,14 @@ namespace ScoreContactReport.Tests
                 var plt = Field<FormsPlot>(sub, "pltGraph");
                 Assert.Equal(new double[] { 3, 1 }, ((PiePlot)plt.Plot.GetPlottables()[0]).Values);
                 Assert.Equal(new[] { "内科", "整形外科" }, (List<string>)plt.Tag);
+
+                // 点数でも主画面の条件(社保)で絞る
+                Check(form, "rboTensu");
+                Check(form, "rboHokenSyaho");
+                Grid(form).Rows[0].Selected = true;
+                Assert.Equal("投薬X", Cell(form, 0, "clmSeikyuKomokuMei"));
+                Call(form, "dgvData_CellDoubleClick", Grid(form), new DataGridViewCellEventArgs(0, 0));
+                Assert.Equal(new double[] { -36 }, ((PiePlot)Field<FormsPlot>(sub, "pltGraph").Plot.GetPlottables()[0]).Values);
             }
         }
     }

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using ScoreContactReport.controls;
 using Xunit;
 
 namespace ScoreContactReport.Tests
@@ -69,6 +73,47 @@ namespace ScoreContactReport.Tests
         public void OtherFileNamesHaveNoMonth()
         {
             Assert.Null(new ExecuteImportInfo("二次査定_医科_社保_2026111.csv", false).DispSinryoDate);
+        }
+
+        [Fact]
+        public void LogForm_ListsEveryRecordNewestFirst()
+        {
+            // 空のログファイルは0行
+            File.WriteAllText("zalnemex.log", "");
+            using (var form = new LogForm())
+            {
+                form.Show();
+                Assert.Equal(0, Field<ListView>(form, "lvLogs").VirtualListSize);
+            }
+
+            // Data に null 値をもつ例外も記録される
+            Log.OutLog(LogType.Info, ZalnemexFunc.ImportFile_Niji, "取込");
+            var ex = new Exception("失敗");
+            ex.Data.Add("キー", null);
+            Log.OutLog(LogType.Error, ZalnemexFunc.Syukei, "集計エラー", ex);
+            using (var form = new LogForm())
+            {
+                form.Show();
+                var lv = Field<ListView>(form, "lvLogs");
+                Assert.Equal(2, lv.VirtualListSize);
+                Assert.Equal("集計エラー", lv.Items[0].SubItems[3].Text);
+                Assert.Contains("キー: []", Field<List<string[]>>(form, "lstLogs")[0][4]);
+            }
+        }
+
+        [Fact]
+        public void BorderColoredPanel_DrawsItsBorderOnTheEdges()
+        {
+            using (var pnl = new BorderColoredPanel { Size = new Size(20, 10), BorderColor = Color.Red, BackColor = Color.White })
+            using (var bmp = new Bitmap(20, 10))
+            {
+                pnl.DrawToBitmap(bmp, new Rectangle(0, 0, 20, 10));
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(0, 5).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(10, 0).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(19, 5).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(10, 9).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(1, 5).ToArgb());
+            }
         }
     }
 }

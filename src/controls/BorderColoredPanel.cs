@@ -45,13 +45,11 @@ namespace ScoreContactReport.controls
                 pen.StartCap = LineCap.Flat;
                 pen.EndCap = LineCap.Flat;
 
-                using (Graphics g = this.CreateGraphics())
-                {
-                    g.DrawLine(pen, 0, 1, right, 1);       // top
-                    g.DrawLine(pen, 0, 1, 1, bottom);      // left
-                    g.DrawLine(pen, right, 0, right, bottom + 1); // right
-                    g.DrawLine(pen, 0, bottom, right, bottom);    // bottom
-                }
+                Graphics g = e.Graphics;
+                g.DrawLine(pen, 0, 0, right, 0);       // top
+                g.DrawLine(pen, 0, 0, 0, bottom);      // left
+                g.DrawLine(pen, right, 0, right, bottom + 1); // right
+                g.DrawLine(pen, 0, bottom, right, bottom);    // bottom
             }
         }
 
