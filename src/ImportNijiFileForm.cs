@@ -60,7 +60,7 @@ namespace ScoreContactReport
 
         #endregion
 
-        #region コンストラクタ(1)
+        #region コンストラクタ
 
         /// <summary>
         /// Order matters: the designer only declares the status-grid column fields, so AddColumns
@@ -72,7 +72,7 @@ namespace ScoreContactReport
 
             // Hides any shown or pending tooltip when the form loses activation, so the label does
             // not stay up after the user switches away.
-            Deactivate += hideAboutAognFormatForce;
+            Deactivate += hideTooltipForce;
 
             // ロジックを取得
             m_logic = new ImportLogic(this, false);
@@ -82,12 +82,12 @@ namespace ScoreContactReport
             clmInfo.CellTemplate = new controls.DataGridViewImageCellEx();
 
             // メッセージ表示
-            lblDDArea.Text = string.Format("取り込みたいファイルを\r\nドラッグ＆ドロップしてください\r\n（最大{0}ファイル）", 48);
+            lblDDArea.Text = string.Format("取り込みたいファイルを\r\nドラッグ＆ドロップしてください\r\n（最大{0}ファイル）", Defs.INT_IMPORT_FILE_COUNT_LIMIT);
         }
 
         #endregion
 
-        #region イベントハンドラ(1)
+        #region イベントハンドラ
 
         #region ImportNijiFileForm_Load()
 
@@ -110,12 +110,12 @@ namespace ScoreContactReport
                     // from one month ago to 36 months ago, and AddMonths(-1 - 35) is that 36th
                     // month.
                     DateTime dtFR = DateTime.Now.Date.AddMonths(-1 - 35);
-                    var prams = new Dictionary<string, object>();
+                    var prms = new Dictionary<string, object>();
                     // Bounds are passed as zero-padded yyyy/MM text, so the SQL comparisons are
                     // string comparisons that follow calendar order only while target_sinryo_date
                     // is stored in that same fixed-width form.
-                    prams.Add("$min", dtFR.ToString("yyyy/MM"));
-                    prams.Add("$max", DateTime.Now.Date.AddMonths(-1).ToString("yyyy/MM"));
+                    prms.Add("$min", dtFR.ToString("yyyy/MM"));
+                    prms.Add("$max", DateTime.Now.Date.AddMonths(-1).ToString("yyyy/MM"));
                     // Only negative file_type values are fetched; the lookups below map -2, -1, -4
                     // and -3 to the 社保ＤＰＣ, 社保医科, 国保ＤＰＣ and 国保医科 columns.
                     ds = dba.GetData(@"
@@ -131,14 +131,14 @@ WHERE
   AND target_sinryo_date <= $max
   AND file_type < 0
 ORDER BY
-  target_sinryo_date DESC", prams);
+  target_sinryo_date DESC", prms);
                 }
 
                 // Starts at last month and steps back one month per row, so row 0 is the newest
                 // month and row 35 the oldest.
                 DateTime dtRootDate = DateTime.Now.Date.AddMonths(-1);
 
-                for (int i = 0; i < 36; i++)
+                for (int i = 0; i < Defs.INT_PERIOD_RANGE; i++)
                 {
                     // Same yyyy/MM form as the query bounds; IsImportedDate matches
                     // target_sinryo_date against it by exact string equality.
@@ -210,12 +210,12 @@ ORDER BY
 
         #endregion
 
-        #region hideAboutAognFormatForce()
+        #region hideTooltipForce()
 
         /// <summary>
         /// ツールチップを強制非表示にする
         /// </summary>
-        private void hideAboutAognFormatForce(object sender, EventArgs e)
+        private void hideTooltipForce(object sender, EventArgs e)
         {
             try
             {
@@ -627,12 +627,12 @@ ORDER BY
                     }).ToArray();
 
                 // ファイル最大数チェック
-                if (files.Length + dgvImportFiles.RowCount > 48)
+                if (files.Length + dgvImportFiles.RowCount > Defs.INT_IMPORT_FILE_COUNT_LIMIT)
                 {
                     // The limit counts rows already listed plus the new paths left after
                     // filtering. With 40 rows listed, dropping 9 new files gives 49, so the whole
                     // drop is rejected and nothing is added.
-                    MessageBox.Show(this, string.Format("同時に取り込み可能なファイル数は{0}個までです。\r\n取り込みファイルリストからファイルを削除し、再度ファイルをドロップしてくてください。", 48), "zalnemex", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(this, string.Format("同時に取り込み可能なファイル数は{0}個までです。\r\n取り込みファイルリストからファイルを削除し、再度ファイルをドロップしてくてください。", Defs.INT_IMPORT_FILE_COUNT_LIMIT), "zalnemex", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -812,7 +812,7 @@ ORDER BY
 
         #endregion
 
-        // ↑　イベントハンドラ(1)
+        // ↑　イベントハンドラ
         // --------------------
         // ↓　コールバック関数
 
@@ -834,7 +834,7 @@ ORDER BY
         /// </summary>
         public void ImportLog(string _str)
         {
-            Action actImporLog = () =>
+            Action actImportLog = () =>
             {
                 try
                 {
@@ -852,11 +852,11 @@ ORDER BY
             {
                 // Invoke runs the append on the UI thread and blocks the caller until it finishes,
                 // so log lines appear in call order.
-                this.Invoke(actImporLog);
+                this.Invoke(actImportLog);
             }
             else
             {
-                actImporLog();
+                actImportLog();
             }
         }
 

@@ -179,22 +179,22 @@ namespace ScoreContactReport
                     {
                         if (this.m_match.Groups[2].Value == "1")
                         {
-                            return 1;
+                            return Defs.INT_FILE_TYPE_SYAHO_IKA;
                         }
                         else if (this.m_match.Groups[2].Value == "2")
                         {
-                            return 3;
+                            return Defs.INT_FILE_TYPE_KOKUHO_IKA;
                         }
                     }
                     else if (this.m_match.Groups[1].Value == "RD")
                     {
                         if (this.m_match.Groups[2].Value == "1")
                         {
-                            return 2;
+                            return Defs.INT_FILE_TYPE_SYAHO_DPC;
                         }
                         else if (this.m_match.Groups[2].Value == "2")
                         {
-                            return 4;
+                            return Defs.INT_FILE_TYPE_KOKUHO_DPC;
                         }
                     }
                 }
