@@ -42,7 +42,7 @@ namespace ScoreContactReport
             this.clmSinryokaName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmKanjaName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmKarteNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.cclmReceptNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.clmReceptNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmHokenjaNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmSinryoKubun = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmJiyu = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -68,7 +68,7 @@ namespace ScoreContactReport
             this.clmSinryokaName,
             this.clmKanjaName,
             this.clmKarteNo,
-            this.cclmReceptNo,
+            this.clmReceptNo,
             this.clmHokenjaNo,
             this.clmSinryoKubun,
             this.clmJiyu,
@@ -172,13 +172,13 @@ namespace ScoreContactReport
             this.clmKarteNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.clmKarteNo.Width = 190;
             // 
-            // cclmReceptNo
+            // clmReceptNo
             // 
-            this.cclmReceptNo.HeaderText = "レセプト番号";
-            this.cclmReceptNo.Name = "cclmReceptNo";
-            this.cclmReceptNo.ReadOnly = true;
-            this.cclmReceptNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.cclmReceptNo.Width = 170;
+            this.clmReceptNo.HeaderText = "レセプト番号";
+            this.clmReceptNo.Name = "cclmReceptNo";
+            this.clmReceptNo.ReadOnly = true;
+            this.clmReceptNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.clmReceptNo.Width = 170;
             // 
             // clmHokenjaNo
             // 
@@ -290,7 +290,7 @@ namespace ScoreContactReport
         /// <summary>
         /// レセプト番号カラム
         /// </summary>
-        private System.Windows.Forms.DataGridViewTextBoxColumn cclmReceptNo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn clmReceptNo;
         /// <summary>
         /// 保険者番号カラム
         /// </summary>

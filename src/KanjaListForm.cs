@@ -420,12 +420,12 @@ namespace ScoreContactReport
         /// データソースを設定
         /// </summary>
         /// <param name="_dt">データ</param>
-        /// <param name="_bolIsTrikomizuki">取込日で検索したか</param>
-        public void SetDataSource(DataTable _dt, bool _bolIsTrikomizuki)
+        /// <param name="_bolIsTorikomiZuki">取込日で検索したか</param>
+        public void SetDataSource(DataTable _dt, bool _bolIsTorikomiZuki)
         {
             // Relabels the column found under the name clmSinryoDate according to which date the
             // search used.
-            this.dgvData.Columns["clmSinryoDate"].HeaderText = _bolIsTrikomizuki ? "取込年月" : "診療年月";
+            this.dgvData.Columns["clmSinryoDate"].HeaderText = _bolIsTorikomiZuki ? "取込年月" : "診療年月";
 
             // Rows are not copied: the grid holds only RowCount, and CellValueNeeded reads
             // m_dtData on demand. Changing the table's rows without calling this again leaves
