@@ -65,7 +65,7 @@ namespace ScoreContactReport
             pltSubGraph.Configuration.Pan = false;
             pltSubGraph.Configuration.DoubleClickBenchmark = false;
 
-            // The RankingUtiwake pie is never reloaded or exported, and btnDownloadCsv_Click has
+            // The 診療科内訳 pie is never reloaded or exported, and btnDownloadCsv_Click has
             // no branch for it, so these three buttons are hidden for that type.
             btnReload.Visible = (_type != SubFormGraphType.診療科内訳);
             btnDownloadCsv.Visible = (_type != SubFormGraphType.診療科内訳);
@@ -134,7 +134,7 @@ namespace ScoreContactReport
         {
             // Opens the copy/save menu directly under the button: (0, Height) is relative to the
             // button's top-left corner.
-            cmlCopyOrSaveMenu.Show(btnSaveImage, new Point(0, btnSaveImage.Height));
+            cmnCopyOrSaveMenu.Show(btnSaveImage, new Point(0, btnSaveImage.Height));
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace ScoreContactReport
                 // For an IOException carrying this particular HResult, the message names the file
                 // and tells the user that another process is holding it. Every other failure
                 // appends the exception text instead.
-                if (strFile != null && (ex is IOException && ex.HResult == -2147024864)) {
+                if (strFile != null && (ex is IOException && ex.HResult == Defs.ERROR_SHARING_VIOLATION)) {
                     strMsg += string.Format("ファイル {0} は別のプロセスで使用中です。\r\nプロセスを終了してからファイルを保存してください。", Path.GetFileName(strFile));
                 } else {
                     strMsg += ex.Message;
@@ -304,7 +304,7 @@ namespace ScoreContactReport
                 }
             } catch (Exception ex) {
                 string strMsg = "CSVファイルの保存に失敗しました。\n";
-                if (strFile != null && (ex is IOException && ex.HResult == -2147024864)) {
+                if (strFile != null && (ex is IOException && ex.HResult == Defs.ERROR_SHARING_VIOLATION)) {
                     strMsg += string.Format("ファイル {0} は別のプロセスで使用中です。\r\nプロセスを終了してからファイルを保存してください。", Path.GetFileName(strFile));
                 } else {
                     strMsg += ex.Message;
@@ -325,7 +325,7 @@ namespace ScoreContactReport
         private void chkShowHanrei_CheckedChanged(object sender, EventArgs e) {
             
             // A series appears in the legend only when its Label is non-null. This handler covers
-            // the types whose labels persist. TrendTop10 and SinryokabetuKoiTrend labels are set
+            // the types whose labels persist. 上位10件トレンド and 診療科別行為トレンドグラフ labels are set
             // per hover in pltGraph_MouseMove instead, so nothing happens for them here. Any
             // exception is swallowed.
             try {
@@ -378,14 +378,14 @@ namespace ScoreContactReport
             // ※ Control.MouseEnterだと、グラフ領域から円グラフ領域に移動した時点でイベント処理が走らない
             ShowPiGraphTooltip(pltGraph, e.Location, (m_type == SubFormGraphType.診療科内訳));
 
-            // Runs for every line-chart type. The pie tooltip call above handles RankingUtiwake.
+            // Runs for every line-chart type. The pie tooltip call above handles 診療科内訳.
             try {
                 if (m_type == SubFormGraphType.上位10件トレンド || m_type == SubFormGraphType.行為別トレンドグラフ || m_type == SubFormGraphType.診療科別行為トレンドグラフ || m_type == SubFormGraphType.前年同月比較 || m_type == SubFormGraphType.前々年同月比較) {
                     // マーカー座標を算出し、アンカーを追加する
                     if (m_marker != null) {
                         // Mouse position in axis units, not pixels.
-                        double nearestX, nearestY;
-                        (nearestX, nearestY) = pltGraph.GetMouseCoordinates();
+                        double mouseCoordX, mouseCoordY;
+                        (mouseCoordX, mouseCoordY) = pltGraph.GetMouseCoordinates();
                         // Pixels-per-unit of X divided by that of Y. GetPointNearest uses it to
                         // weigh horizontal and vertical distance as they appear on screen. For
                         // example, 50 px per month on X and 0.5 px per unit on Y give a ratio of
@@ -409,15 +409,15 @@ namespace ScoreContactReport
                                 m_lstSignalPlots[j].Label = null;
                             }
                             double currentPointX, currentPointY;
-                            int currenjtPointIdx;
-                            (currentPointX, currentPointY, currenjtPointIdx) = m_lstSignalPlots[j].GetPointNearest(nearestX, nearestY, pixelRatio);
-                            double currentDist = Util.GetDistance(currentPointX, currentPointY, nearestX, nearestY);
+                            int currentPointIdx;
+                            (currentPointX, currentPointY, currentPointIdx) = m_lstSignalPlots[j].GetPointNearest(mouseCoordX, mouseCoordY, pixelRatio);
+                            double currentDist = Util.GetDistance(currentPointX, currentPointY, mouseCoordX, mouseCoordY);
 
                             if (currentDist < dMinDist) {
                                 dMinDist = currentDist;
                                 nearestPointX = currentPointX;
                                 nearestPointY = currentPointY;
-                                nearestPointIdx = currenjtPointIdx;
+                                nearestPointIdx = currentPointIdx;
                                 // m_intPrevLineIdx changes only on a strictly closer point, so on
                                 // a tie the earlier series in the list keeps the line index.
                                 m_intPrevLineIdx = j;
@@ -472,7 +472,7 @@ namespace ScoreContactReport
             CancelTooltip();
             try {
                 if (m_type == SubFormGraphType.上位10件トレンド || m_type == SubFormGraphType.行為別トレンドグラフ || m_type == SubFormGraphType.診療科別行為トレンドグラフ || m_type == SubFormGraphType.前年同月比較 || m_type == SubFormGraphType.前々年同月比較) {
-                    // Only the hover-labelled trend types lose their labels. KoibetuTrend and the
+                    // Only the hover-labelled trend types lose their labels. 行為別トレンドグラフ and the
                     // comparison types keep the labels that the legend checkbox controls.
                     if (m_type != SubFormGraphType.行為別トレンドグラフ && m_type != SubFormGraphType.前年同月比較 && m_type != SubFormGraphType.前々年同月比較) {
                         for (int i = 0; i < m_lstSignalPlots.Count; i++) {
@@ -603,7 +603,7 @@ namespace ScoreContactReport
                     rboJiyuD.Enabled = true;
 
                     // 事由をDictionaryから取る
-                    object utiwakeValue = null;
+                    object jiyuValue = null;
 
                     bool bolRestFlg = false;
 
@@ -620,14 +620,14 @@ namespace ScoreContactReport
                         // The "$jiyu" parameter decides which button is shown as selected. A value
                         // other than A–D leaves the current selection, and a non-string value
                         // throws and ends in the outer catch.
-                        if (_dic.TryGetValue("$jiyu", out utiwakeValue)) {
-                            if ((string)utiwakeValue == "A") {
+                        if (_dic.TryGetValue("$jiyu", out jiyuValue)) {
+                            if ((string)jiyuValue == "A") {
                                 rboJiyuA.Checked = true;
-                            } else if ((string)utiwakeValue == "B") {
+                            } else if ((string)jiyuValue == "B") {
                                 rboJiyuB.Checked = true;
-                            } else if ((string)utiwakeValue == "C") {
+                            } else if ((string)jiyuValue == "C") {
                                 rboJiyuC.Checked = true;
-                            } else if ((string)utiwakeValue == "D") {
+                            } else if ((string)jiyuValue == "D") {
                                 rboJiyuD.Checked = true;
                             }
                         }
@@ -1051,7 +1051,7 @@ LIMIT 50
                         List<string> ticksLabels = new List<string>();
                         List<int> resColNumbers = new List<int>();
                         for (int j = 0; j < _lstTargetSinryoDate.Count; j++) {
-                            // Same month-to-column lookup as TrendTop10, but every row is drawn.
+                            // Same month-to-column lookup as 上位10件トレンド, but every row is drawn.
                             // The plot is shown whenever any row exists, even when all values are
                             // zero.
                             for (int k = 1; k < Math.Min(36, _dt.Columns.Count); k++) {
@@ -1232,10 +1232,10 @@ LIMIT 50
                     myPie.SliceFont.Color = Color.Black;
                     myPie.Label = "";
                     myPie.ShowLabels = true;
-                    double _dblMax = values.Sum();
+                    double _dblSum = values.Sum();
                     // Always labelled in 件, because the breakdown query counts rows regardless of
                     // the count/points setting.
-                    myPie.SliceLabels = Enumerable.Range(0, values.Count).Select(i => $"{Util.TrimPieGraphString(labels[i])}\n{values[i] / _dblMax * 100.0:###.#}%({values[i]}件)").ToArray();
+                    myPie.SliceLabels = Enumerable.Range(0, values.Count).Select(i => $"{Util.TrimPieGraphString(labels[i])}\n{values[i] / _dblSum * 100.0:###.#}%({values[i]}件)").ToArray();
                     pltSubGraph.Tag = labels;   // ツールチップ最表示用
                 } else {
                     // The placeholder label takes the plot's exact bounds before the plot is
@@ -1461,7 +1461,7 @@ LIMIT 50
                 return new Rectangle(pltGraph.Left + 8, pltGraph.Top + 31, pltSubGraph.Right - 9, pltSubGraph.Height);
             }
         }
-        #region #cs
+        #region プロパティ
 
         /// <summary>
         /// グラフタイプ プロパティ
@@ -1503,7 +1503,7 @@ LIMIT 50
             this.rboJiyuD = new System.Windows.Forms.RadioButton();
             this.btnSaveImage = new System.Windows.Forms.Button();
             this.btnDownloadCsv = new System.Windows.Forms.Button();
-            this.cmlCopyOrSaveMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.cmnCopyOrSaveMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.cmnCopyImage = new System.Windows.Forms.ToolStripMenuItem();
             this.cmnSaveImageFile = new System.Windows.Forms.ToolStripMenuItem();
             this.btnReload = new System.Windows.Forms.Button();
@@ -1514,7 +1514,7 @@ LIMIT 50
             this.lblSubGraphDescription = new System.Windows.Forms.Label();
             this.lblBlankSubGraph = new System.Windows.Forms.Label();
             this.pltSubGraph = new ScottPlot.FormsPlot();
-            this.cmlCopyOrSaveMenu.SuspendLayout();
+            this.cmnCopyOrSaveMenu.SuspendLayout();
             this.SuspendLayout();
             // 
             // pltGraph
@@ -1639,13 +1639,13 @@ LIMIT 50
             this.btnDownloadCsv.UseVisualStyleBackColor = false;
             this.btnDownloadCsv.Click += new System.EventHandler(this.btnDownloadCsv_Click);
             // 
-            // cmlCopyOrSaveMenu
+            // cmnCopyOrSaveMenu
             // 
-            this.cmlCopyOrSaveMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cmnCopyOrSaveMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cmnCopyImage,
             this.cmnSaveImageFile});
-            this.cmlCopyOrSaveMenu.Name = "contextMenuStrip1";
-            this.cmlCopyOrSaveMenu.Size = new System.Drawing.Size(169, 48);
+            this.cmnCopyOrSaveMenu.Name = "contextMenuStrip1";
+            this.cmnCopyOrSaveMenu.Size = new System.Drawing.Size(169, 48);
             // 
             // cmnCopyImage
             // 
@@ -1795,7 +1795,7 @@ LIMIT 50
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "診療科別内訳";
             this.Load += new System.EventHandler(this.SubForm_Load);
-            this.cmlCopyOrSaveMenu.ResumeLayout(false);
+            this.cmnCopyOrSaveMenu.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -1902,7 +1902,7 @@ LIMIT 50
         private System.Windows.Forms.RadioButton rboJiyuD;
         private System.Windows.Forms.Button btnSaveImage;
         private System.Windows.Forms.Button btnDownloadCsv;
-        private System.Windows.Forms.ContextMenuStrip cmlCopyOrSaveMenu;
+        private System.Windows.Forms.ContextMenuStrip cmnCopyOrSaveMenu;
         private System.Windows.Forms.ToolStripMenuItem cmnCopyImage;
         private System.Windows.Forms.ToolStripMenuItem cmnSaveImageFile;
         private System.Windows.Forms.Button btnReload;
