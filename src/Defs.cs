@@ -828,7 +828,7 @@ ORDER BY
         /// <summary>
         /// トレンドグラフ用データ取得トランザクションクエリ
         /// </summary>
-        public const string STR_SQL_TREND_UTCHIWAKE =
+        public const string STR_SQL_TREND_UTIWAKE =
             @"
 SELECT
   ROW_NUMBER() OVER() AS ranking,

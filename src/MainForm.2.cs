@@ -345,7 +345,7 @@ ORDER BY
 					if (_dtTo == null) {
 						_dtTo = DateTime.Parse(cmbSinryoDateTo.Text);
 					}
-					for (int i = 0; i < 36; i++) {
+					for (int i = 0; i < Defs.INT_PERIOD_RANGE; i++) {
 						var next = from.AddMonths(-35 + i);
 						next = new DateTime(next.Year, next.Month, 1);
 						if (_dtFrom <= next && next <= _dtTo) {

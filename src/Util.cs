@@ -586,10 +586,10 @@ ORDER BY
         {
             var kubun = _strFileName.Substring(6, 1);
             var hr = _strFileName.Substring(0, 2);
-            if (kubun == "1" && hr == "RI") return 1;
-            if (kubun == "1" && hr == "RD") return 2;
-            if (kubun == "2" && hr == "RI") return 3;
-            if (kubun == "2" && hr == "RD") return 4;
+            if (kubun == "1" && hr == "RI") return Defs.INT_FILE_TYPE_SYAHO_IKA;
+            if (kubun == "1" && hr == "RD") return Defs.INT_FILE_TYPE_SYAHO_DPC;
+            if (kubun == "2" && hr == "RI") return Defs.INT_FILE_TYPE_KOKUHO_IKA;
+            if (kubun == "2" && hr == "RD") return Defs.INT_FILE_TYPE_KOKUHO_DPC;
 
             throw new ZalnemexException(
                 "ファイル名から種別(医科/DPC)を取得できませんでした。\r\nファイル名を確認してください。", null)
@@ -600,10 +600,10 @@ ORDER BY
         {
             switch (Math.Abs(_src)) // 二次査定の種別は同じ番号の負の値
             {
-                case 1:
-                case 3: return "医科";
-                case 2:
-                case 4: return "DPC";
+                case Defs.INT_FILE_TYPE_SYAHO_IKA:
+                case Defs.INT_FILE_TYPE_KOKUHO_IKA: return "医科";
+                case Defs.INT_FILE_TYPE_SYAHO_DPC:
+                case Defs.INT_FILE_TYPE_KOKUHO_DPC: return "DPC";
                 default: return "";
             }
         }
@@ -612,10 +612,10 @@ ORDER BY
         {
             switch (Math.Abs(_src))
             {
-                case 1:
-                case 2: return "社保";
-                case 3:
-                case 4: return "国保";
+                case Defs.INT_FILE_TYPE_SYAHO_IKA:
+                case Defs.INT_FILE_TYPE_SYAHO_DPC: return "社保";
+                case Defs.INT_FILE_TYPE_KOKUHO_IKA:
+                case Defs.INT_FILE_TYPE_KOKUHO_DPC: return "国保";
                 default: return "";
             }
         }
@@ -748,9 +748,9 @@ ORDER BY
         {
             switch (_src)
             {
-                case 1: return "突合点検";
-                case 2: return "縦覧点検";
-                case 3: return "横覧点検";
+                case Defs.INT_TENKEN_FLAG_TOTSUGO: return "突合点検";
+                case Defs.INT_TENKEN_FLAG_JURAN: return "縦覧点検";
+                case Defs.INT_TENKEN_FLAG_ORAN: return "横覧点検";
                 default: return "";
             }
         }
@@ -871,15 +871,15 @@ ORDER BY
             // becomes 0, and one to the right gives 450, which becomes 90.
             var deg = (GetDegree(pt_center.X, pt_center.Y, _pt.X, _pt.Y) + 450) % 360;
             var size = pie.Values.Sum();
-            var dee = 0.0;
+            var sumDeg = 0.0;
             // Each slice spans 360 / total × value degrees, added up in order, and the first slice
             // whose running end reaches the angle wins. Values [1, 3] give slice 0 up to 90° and
             // slice 1 up to 360°, so a point at 90° hits slice 0 because the bound is inclusive. A
             // total of 0 makes every bound NaN, so nothing matches.
             for (int i = 0; i < pie.Values.Length; i++)
             {
-                dee += 360 / size * pie.Values[i];
-                if (deg <= dee)
+                sumDeg += 360 / size * pie.Values[i];
+                if (deg <= sumDeg)
                 {
                     return i;
                 }
