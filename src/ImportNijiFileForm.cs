@@ -103,7 +103,7 @@ namespace ScoreContactReport
                 DataSet ds = null;
                 // The connection is closed before the grid is built; the DataSet keeps the fetched
                 // rows for the lookups below.
-                using (var dba = new DBAccess("zogn.db"))
+                using (var dba = new DBAccess(Defs.STR_DB_FILENAME))
                 {
                     // The lower bound is 36 months back and the upper bound is last month,
                     // matching the 36 rows built below; the current month is never shown. Rows run

@@ -317,7 +317,7 @@ namespace ScoreContactReport
         DataTable dtDatagrid = null;
         if (m_dtSinryoDate != null && m_dtSinryoDate.Rows.Count != 0)
         {
-          using (var db = new DBAccess("zogn.db"))
+          using (var db = new DBAccess(Defs.STR_DB_FILENAME))
           {
             var dicParams = CreateSqlParams(true);
             dtDatagrid = db.GetData(CreateSelectSql(), dicParams).Tables[0];
@@ -396,7 +396,7 @@ namespace ScoreContactReport
       {
         m_intClickLineIdx = _intLineIdx;
         m_intClickPtIdx = _intPtIdx;
-        using (var db = new DBAccess("zogn.db"))
+        using (var db = new DBAccess(Defs.STR_DB_FILENAME))
         {
           string strSinryoDate = pltTrendGraph.Plot.XAxis.GetTicks()[m_intClickPtIdx].Label;
           string strJiyu = string.Empty;

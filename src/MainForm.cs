@@ -124,7 +124,7 @@ namespace ScoreContactReport {
                     
                     this.cmbAssessmentItems.Items.Clear();
                     this.cmbAssessmentItems.Items.Add("全査定項目");
-                    using(DBAccess access = new DBAccess("zogn.db")) {
+                    using(DBAccess access = new DBAccess(Defs.STR_DB_FILENAME)) {
                         foreach(DataRow dr in access.GetData($@"
 SELECT DISTINCT
   naiyo
@@ -219,7 +219,7 @@ ORDER BY
                     this.btnZenzennenDogetuHikaku.Enabled = false;
                     return;
                 }
-                using(DBAccess access = new DBAccess("zogn.db")) {
+                using(DBAccess access = new DBAccess(Defs.STR_DB_FILENAME)) {
                     Dictionary<string, object> param = new Dictionary<string, object>();
                     var start = DateTime.Parse(this.cmbSinryoDateFrom.Text);
                     var end = DateTime.Parse(this.cmbSinryoDateTo.Text);
@@ -347,7 +347,7 @@ FROM
         /// 診療年月と診療科の選択肢を取込済みデータから作る
         /// </summary>
         private void LoadConditionsItems() {
-            using(DBAccess access = new DBAccess("zogn.db")) {
+            using(DBAccess access = new DBAccess(Defs.STR_DB_FILENAME)) {
                 m_dtSinryoDate = Util.GetTargetSinryoNengetu(access).Tables[0];
             }
             this.cmbSinryoDateFrom.Items.Clear();
@@ -375,7 +375,7 @@ FROM
         /// </summary>
         public List<ConditionsItem> GetSinryokaItems() {
             List<ConditionsItem> lstItems = new List<ConditionsItem>();
-            using(DBAccess access = new DBAccess("zogn.db")) {
+            using(DBAccess access = new DBAccess(Defs.STR_DB_FILENAME)) {
                 Dictionary<string, object> param = new Dictionary<string, object>();
                 param.Add("$min", DateTime.Now.Date.AddMonths(-1 - 35).ToString("yyyy/MM"));
                 param.Add("$max", DateTime.Now.Date.AddMonths(-1).ToString("yyyy/MM"));

@@ -641,7 +641,7 @@ namespace ScoreContactReport
 
                 // The connection lives only for this query, and only the first result table is
                 // used.
-                using (DBAccess db = new DBAccess("zogn.db")) {
+                using (DBAccess db = new DBAccess(Defs.STR_DB_FILENAME)) {
                     dt = db.GetData(_strSql, _dic).Tables[0];
                 }
 
@@ -687,7 +687,7 @@ namespace ScoreContactReport
                     m_intClickLineIdx = _intLineIdx;
                     m_intClickPtIdx = _intPtIdx;
 
-                    using (DBAccess db = new DBAccess("zogn.db")) {
+                    using (DBAccess db = new DBAccess(Defs.STR_DB_FILENAME)) {
                         // DrawGraph placed one manual tick at each x index, so the tick at the
                         // point index carries that point's month text.
                         string strTargetSinryoDate = pltGraph.Plot.XAxis.GetTicks()[m_intClickPtIdx].Label;

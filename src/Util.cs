@@ -240,7 +240,7 @@ ORDER BY
             // Opens its own connection on zogn.db and disposes it before returning. The first
             // column of each row in the first table is cast to string, so a non-text value there
             // throws InvalidCastException.
-            using (var db = new DBAccess("zogn.db"))
+            using (var db = new DBAccess(Defs.STR_DB_FILENAME))
             {
                 var l = new List<string>();
                 foreach (DataRow row in GetTargetSinryoNengetu(db, _bolDesc).Tables[0].Rows)
